@@ -37,7 +37,7 @@ public class Person : MonoBehaviour
         if (deathTime < 0)
             return;
 
-        if (Time.time > deathTime && state != State.Rescued && state != State.Dead)
+        if (Time.time > deathTime && state != State.Rescued && state != State.Dead && state != State.DeadDiscovered)
         {
             // Tests a point 3 units from the survivor toward the player, so death only happens
             // when that nearer point is also off screen.
@@ -64,7 +64,7 @@ public class Person : MonoBehaviour
         if (foundClues >= cluesToFind)
         {
             // A survivor who died before enough clues were found is revealed as a body, not alive.
-            if (state == State.Dead)
+            if (state == State.Dead || state == State.DeadDiscovered)
             {
                 artContainerDead.SetActive(true);
             }
