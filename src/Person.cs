@@ -131,7 +131,7 @@ public class Person : MonoBehaviour
             yield return null;
         }
 
-        artContainerAlive.gameObject.SetActive(false);
+        artContainerAlive.SetActive(false);
         Ladder.instance.DisableLadder();
     }
 

@@ -44,7 +44,6 @@ public class GameObject
 {
     public string name;
     public Transform transform = new();
-    public GameObject gameObject => this;
 
     public GameObject(string name) => this.name = name;
 
